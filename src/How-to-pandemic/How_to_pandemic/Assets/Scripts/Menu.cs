@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Menu : MonoBehaviour
+{
+    public void PlayGame()
+    {
+        Stats.popularity = 100;
+        Stats.money = 1000;
+        Stats.supporters = 10;
+        Stats.day = 1;
+        Stats.week = 0;
+        Spawning.NextEvent = true;
+        PlayerPrefs.DeleteAll();
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex +1);
+    }
+
+    public void QuitGame()
+    {
+        Application.Quit();
+    }
+}

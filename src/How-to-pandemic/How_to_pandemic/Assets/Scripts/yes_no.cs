@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class yes_button : MonoBehaviour
+{
+    public static int clicked;
+    void Start()
+    {
+
+    }
+
+// Update is called once per frame
+    void Update()
+    {
+
+    }
+    public void Click()
+    {
+        clicked = 1;
+
+    }
+}
+
+public class no_button : MonoBehaviour
+{
+    public static int clicked;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    public void Click()
+    {
+        clicked = 1;
+    }
+}
