@@ -144,7 +144,7 @@ public class character5 : MonoBehaviour
         yield return new WaitForSeconds(2f);
         Stats.popularity -= 50;
         Stats.money += 300;
-        AddStats(0, -50, 300);
+        AddStats(300, -50, 0);
         no_button.clicked = 0;
         CharacterStats.repCharacter5 -= 1;
         Despawn();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -11,6 +12,11 @@ public class Menu : MonoBehaviour
         Stats.day = 1;
         Stats.week = 0;
         Spawning.NextEvent = true;
+        GrandEvents.Events = new List<int> { 1, 2, 3 };
+        GrandEvents.Event = 0;
+        Stats.endWeekPopularity = 100;
+        Stats.endWeekMoney = 1000;
+        Stats.endWeekSupporters = 10;
         PlayerPrefs.DeleteAll();
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex +1);
     }

@@ -1,0 +1,95 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+// The host's part: runs the frames, turns each typed command into clicks and prints the screen.
+public static class Player
+{
+    public static void Main()
+    {
+        Scenes.Start();
+        Console.Write(Command(""));
+        string line;
+        while (!Engine.quit && (line = Console.ReadLine()) != null)
+        {
+            if (Console.IsInputRedirected)
+            {
+                Console.WriteLine("> " + line);
+            }
+            Console.Write(Command(line));
+        }
+    }
+
+    // A button's name clicks it, "wait S" lets S seconds of game time pass, "computer" clicks the computer in the room.
+    public static string Command(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        float seconds = 0;
+        string answer = "";
+        if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+        {
+        }
+        else if (line.Trim() == "computer" && GameObject.Find("Computer") != null)
+        {
+            Engine.ClickWorld(GameObject.Find("Computer"));
+        }
+        else if (words.Length > 0)
+        {
+            var button = Engine.Objects.Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null && b.isActiveAndEnabled && b.gameObject.name == line.Trim());
+            if (button != null)
+            {
+                Engine.Click(button);
+            }
+            else
+            {
+                answer = "(nothing to click named '" + line.Trim() + "'; commands: a button's name, wait S, computer)\n";
+            }
+        }
+        int scene = SceneManager.GetActiveScene().buildIndex;
+        Engine.Run(seconds);
+        if (SceneManager.GetActiveScene().buildIndex != scene)
+        {
+            Engine.Frame();
+        }
+        return answer + Screen();
+    }
+
+    public static string Screen()
+    {
+        var screen = new StringBuilder("== " + SceneManager.GetActiveScene().name + " ==\n");
+        var images = new StringBuilder();
+        var buttons = new StringBuilder();
+        foreach (var gameObject in Engine.Objects.Where(o => o.activeInHierarchy))
+        {
+            var text = gameObject.GetComponent<Text>();
+            var tmpText = gameObject.GetComponent<TMP_Text>();
+            if (text != null && text.enabled)
+            {
+                screen.Append(gameObject.name + ": " + text.text + ColorName(text.color) + "\n");
+            }
+            if (tmpText != null && tmpText.enabled)
+            {
+                screen.Append(gameObject.name + ": " + tmpText.text + ColorName(tmpText.color) + "\n");
+            }
+            if (gameObject.GetComponent<Image>()?.enabled == true)
+            {
+                images.Append(" " + gameObject.name);
+            }
+            if (gameObject.GetComponent<Button>()?.enabled == true)
+            {
+                buttons.Append(" " + gameObject.name);
+            }
+        }
+        return screen + "images:" + images + "\nbuttons:" + buttons + "\n\n";
+    }
+
+    static string ColorName(Color color)
+    {
+        return color.Equals(Color.red) ? " (red)" : color.Equals(Color.green) ? " (green)" : "";
+    }
+}
