@@ -28,27 +28,24 @@ public static class Player
     // A button's name clicks it, "wait S" lets S seconds of game time pass, "computer" clicks the computer in the room.
     public static string Command(string line)
     {
-        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var name = line.Trim();
+        var words = name.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         float seconds = 0;
+        bool wait = words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
+        var computer = GameObject.Find("Computer");
+        var button = Engine.Objects.Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null && b.isActiveAndEnabled && b.gameObject.name == name);
         string answer = "";
-        if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+        if (name == "computer" && computer != null)
         {
+            Engine.ClickWorld(computer);
         }
-        else if (line.Trim() == "computer" && GameObject.Find("Computer") != null)
+        else if (button != null)
         {
-            Engine.ClickWorld(GameObject.Find("Computer"));
+            Engine.Click(button);
         }
-        else if (words.Length > 0)
+        else if (!wait && name != "")
         {
-            var button = Engine.Objects.Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null && b.isActiveAndEnabled && b.gameObject.name == line.Trim());
-            if (button != null)
-            {
-                Engine.Click(button);
-            }
-            else
-            {
-                answer = "(nothing to click named '" + line.Trim() + "'; commands: a button's name, wait S, computer)\n";
-            }
+            answer = "(nothing to click named '" + name + "'; commands: a button's name, wait S, computer)\n";
         }
         int scene = SceneManager.GetActiveScene().buildIndex;
         Engine.Run(seconds);

@@ -142,11 +142,13 @@ public static class Scenes
     {
         var prefab = Node(name, null, false);
         var script = prefab.AddComponent<T>();
-        Set(script, "_message", Label(name, prefab, ""));
-        var yes = Node("Yes", prefab, true);
+        var message = Label(name, prefab, "");
+        message.enabled = false;
+        Set(script, "_message", message);
+        var yes = Node("Yes", prefab, false);
         yes.AddComponent<Button>().onClick.AddListener(yes.AddComponent<yes_button>().Click);
         Set(script, "_yesButton", yes);
-        var no = Node("No", prefab, true);
+        var no = Node("No", prefab, false);
         no.AddComponent<Button>().onClick.AddListener(no.AddComponent<no_button>().Click);
         Set(script, "_noButton", no);
         return prefab;

@@ -99,10 +99,10 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(80, 60, 1000, "Win")]
-    [InlineData(79, 60, 1000, "Game_Over")]
-    [InlineData(80, 59, 1000, "Game_Over")]
-    public void AfterTheElectionWeekTheGameIsWonOnlyWithPopularityAndSupporters(int popularity, int supporters, int money, string scene)
+    [InlineData(80, 60, "Win")]
+    [InlineData(79, 60, "Game_Over")]
+    [InlineData(80, 59, "Game_Over")]
+    public void AfterTheElectionWeekTheGameIsWonOnlyWithPopularityAndSupporters(int popularity, int supporters, string scene)
     {
         Game.Start();
         Game.Do("Play");
