@@ -155,6 +155,11 @@ namespace UnityEngine
             return coroutine;
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner)
+        {
+            coroutines.RemoveAll(c => c.owner == owner);
+        }
+
         internal static GameObject Copy(GameObject original, Vector3 position)
         {
             var map = new Dictionary<Object, Object>();

@@ -20,11 +20,13 @@ public class DesktopTests
     }
 
     [Fact]
-    public void OnlyAClickOutsideTheUiOpensTheComputer()
+    public void OnlyAClickOnTheComputerOutsideTheUiOpensIt()
     {
         Game.Start();
         Game.Do("Play", "wait 1.1");
         Assert.DoesNotContain("OpenPc", Game.Buttons(Game.Do("Yes")));
+        Engine.ClickWorld(Spawning.instance);
+        Assert.DoesNotContain("OpenPc", Game.Buttons(Game.Do("wait 0.1")));
         Assert.Contains("OpenPc", Game.Buttons(Game.Do("computer")));
     }
 
@@ -65,6 +67,12 @@ public class DesktopTests
         Assert.Contains(newCost, screen);
         Assert.Contains(count, screen);
         Assert.Contains("virusText: " + perSecond + "\n", screen);
+
+        halusky.viruses = 2 * cost;
+        Game.Do(upgrade);
+        Assert.Contains("virusText: " + (halusky.viruses + 2 * perSecond) + "\n", Game.Do("wait 1"));
+        halusky.viruses = halusky.rebornCost;
+        Assert.Contains("virusText: 0\n", Game.Do("BuyrebornUpgrade", "wait 2"));
     }
 
     [Fact]

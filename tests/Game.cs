@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -59,6 +61,14 @@ static class Game
             screen = Do("wait 2.5");
         }
         return screen;
+    }
+
+    // The coroutines that the stand-in runs for the behaviour.
+    public static int Coroutines(MonoBehaviour owner)
+    {
+        var running = (IList)typeof(Engine).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        var ownerField = typeof(Coroutine).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+        return running.Cast<Coroutine>().Count(c => ownerField.GetValue(c) == owner);
     }
 
     public static string[] Buttons(string screen)

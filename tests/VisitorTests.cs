@@ -101,9 +101,12 @@ public class VisitorTests
         Game.Visit(ev, character);
         reputation.SetValue(null, rep);
         int moneyBefore = Stats.money, popularityBefore = Stats.popularity, supportersBefore = Stats.supporters;
+        var visitor = Spawning.instance.GetComponent<MonoBehaviour>();
         foreach (var answer in answers.Split(' '))
         {
-            Game.Do(answer, "wait 2.5");
+            Game.Do(answer, "wait 1");
+            Assert.Equal(1, Game.Coroutines(visitor));
+            Game.Do("wait 1.5");
         }
         Assert.Equal(new[] { money, popularity, supporters, rep + repChange, 2 },
             new[] { Stats.money - moneyBefore, Stats.popularity - popularityBefore, Stats.supporters - supportersBefore, (int)reputation.GetValue(null), Stats.day });
@@ -135,6 +138,9 @@ public class VisitorTests
         Assert.Contains("character3: Je pravdou, že je corona len výmysel?\n", screen);
         Assert.Equal(new[] { "Yes", "No" }, Game.Buttons(screen));
         Assert.Equal(new[] { 5000, 1 }, new[] { Stats.money, Stats.day });
+        screen = Game.Do("Yes", "wait 1");
+        Assert.Contains("character3: Vďaka za odpoveď!\n", screen);
+        Assert.DoesNotContain("Yes", Game.Buttons(screen));
     }
 
     [Fact]
@@ -145,6 +151,8 @@ public class VisitorTests
         var screen = Game.Do("Yes", "wait 3");
         Assert.Equal(new[] { 40, 500, 1 }, new[] { Stats.money, Stats.supporters, Stats.day });
         Assert.Contains("character3: Zdar! Ponúkam spoluprácu na tvoje zviditelnenie (50$)\n", screen);
+        Game.Do("No", "wait 2.5");
+        Assert.Equal(new[] { 40, 2 }, new[] { Stats.money, Stats.day });
     }
 
     [Fact]

@@ -45,6 +45,7 @@ void HideUI()
 void HideButtons()
 {
     _yesButton.SetActive(false); _noButton.SetActive(false);
+    enabled = false;
 }
 
 void Update()

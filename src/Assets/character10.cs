@@ -49,6 +49,7 @@ public class character10 : MonoBehaviour
     void HideButtons()
     {
         _yesButton.SetActive(false); _noButton.SetActive(false);
+        enabled = false;
     }
 
     void Update()

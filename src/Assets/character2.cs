@@ -50,6 +50,7 @@ public class character2 : MonoBehaviour
     void HideButtons()
     {
         _yesButton.SetActive(false); _noButton.SetActive(false);
+        enabled = false;
     }
 
     void Update()

@@ -49,6 +49,7 @@ public class character3 : MonoBehaviour
     {
         _yesButton.SetActive(false);
         _noButton.SetActive(false);
+        enabled = false;
     }
     void ShowButtons()
     {
@@ -71,6 +72,9 @@ public class character3 : MonoBehaviour
                 _message.text = "Som rada, že sme sa dohodli!";
                 HideButtons(); 
                 StartCoroutine(AcceptPromotion());
+            }
+            if (Stats.money < 50 && yes_button.clicked == 1) {
+                yes_button.clicked = 0;
             }
             if (no_button.clicked == 1 && yes_button.clicked == 0) {
                 _message.text = "Pff... však teba bude verejnosť nenávidieť!";
@@ -269,6 +273,7 @@ public class character3 : MonoBehaviour
         yield return new WaitForSeconds(2f);
         yes_button.clicked = 0;
         SecondQuestion = 1;
+        enabled = true;
     }
     IEnumerator AnswerCovidYes() {
         yes_button.clicked = 0;
@@ -299,6 +304,7 @@ public class character3 : MonoBehaviour
         yield return new WaitForSeconds(2f);
         yes_button.clicked = 0;
         SecondQuestion = 1;
+        enabled = true;
     }
     IEnumerator AnswerRepairYes() {
         yield return new WaitForSeconds(2f);
@@ -329,6 +335,7 @@ public class character3 : MonoBehaviour
         yield return new WaitForSeconds(2f);
         yes_button.clicked = 0;
         SecondQuestion = 1;
+        enabled = true;
     }
     IEnumerator AnswerMigrantYes() {
         yield return new WaitForSeconds(2f);

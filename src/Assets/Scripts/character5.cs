@@ -47,6 +47,7 @@ public class character5 : MonoBehaviour
     {
         _yesButton.SetActive(false);
         _noButton.SetActive(false);
+        enabled = false;
     }
 
     void Update()

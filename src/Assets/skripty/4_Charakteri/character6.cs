@@ -52,6 +52,7 @@ public class character6 : MonoBehaviour
     {
         _yesButton.SetActive(false);
         _noButton.SetActive(false);
+        enabled = false;
     }
 
     void Update()

@@ -53,6 +53,7 @@ public class character7 : MonoBehaviour
     {
         _yesButton.SetActive(false);
         _noButton.SetActive(false);
+        enabled = false;
     }
 
     void Update()

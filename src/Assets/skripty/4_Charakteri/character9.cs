@@ -53,6 +53,7 @@ public class character9 : MonoBehaviour
     {
         _yesButton.SetActive(false);
         _noButton.SetActive(false);
+        enabled = false;
     }
 
 

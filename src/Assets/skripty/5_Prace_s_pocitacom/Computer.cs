@@ -4,6 +4,7 @@ public class Computer : MonoBehaviour
 {
 
     public GameObject _canvasObject;
+    private bool _mouseDown;
     void Start()
     {
         
@@ -12,18 +13,19 @@ public class Computer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetMouseButtonDown(0) && !EventSystem.current.IsPointerOverGameObject())
+        if (Input.GetMouseButtonDown(0) && !EventSystem.current.IsPointerOverGameObject() && _mouseDown)
         {
             Debug.Log("click");
             _canvasObject.SetActive(true);
         }
+        _mouseDown = false;
     }
 
     private void OnMouseDown()
     {
 
         Debug.Log("click");
-        _canvasObject.SetActive(true);
+        _mouseDown = true;
     }
 
 }

@@ -148,7 +148,7 @@ public class Halusky : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(1);
-            viruses += 2 * facilityUpgradeCount;
+            viruses += 2;
         }
     }
         public void BuySeparatorUpgrade()
@@ -168,7 +168,7 @@ private IEnumerator SeparatorViruses()
         while (true)
         {
             yield return new WaitForSeconds(1);
-            viruses +=16* separatorUpgradeCount;
+            viruses +=16;
         }
     }
         public void BuyVirusMutationUpgrade()
@@ -188,7 +188,7 @@ private IEnumerator SeparatorViruses()
         while (true)
         {
             yield return new WaitForSeconds(1);
-            viruses +=50* virusMutationUpgradeCount;
+            viruses +=50;
         }
     }
 
@@ -208,7 +208,7 @@ private IEnumerator SeparatorViruses()
         while (true)
         {
             yield return new WaitForSeconds(1);
-            viruses +=100* animalExperimentsUpgradeCount;
+            viruses +=100;
         }
     }
     
@@ -216,6 +216,7 @@ public void BuyrebornUpgrade()
 {
     if (viruses >= rebornCost)
     {
+        StopAllCoroutines();
         viruses = 0;
         autoclickerCount = 0;
         autoclickerUpgradeCost = 15;

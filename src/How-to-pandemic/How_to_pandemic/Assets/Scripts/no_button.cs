@@ -1,25 +1,5 @@
 using UnityEngine;
 
-public class yes_button : MonoBehaviour
-{
-    public static int clicked;
-    void Start()
-    {
-
-    }
-
-// Update is called once per frame
-    void Update()
-    {
-
-    }
-    public void Click()
-    {
-        clicked = 1;
-
-    }
-}
-
 public class no_button : MonoBehaviour
 {
     public static int clicked;
