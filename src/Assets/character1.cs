@@ -16,10 +16,10 @@ public class character1 : MonoBehaviour
     {
         StartCoroutine(StartWait());
 
-        PCManager kodmanager = FindObjectOfType<PCManager>();
-        if(kodmanager != null)
+        PCManager pcManager = FindObjectOfType<PCManager>();
+        if(pcManager != null)
         {
-            kodmanager.enteredPostava1();
+            pcManager.enteredPostava1();
         }
 
 }

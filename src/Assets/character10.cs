@@ -18,10 +18,10 @@ public class character10 : MonoBehaviour
     {
         StartCoroutine(StartWait());
 
-        PCManager kodmanager = FindObjectOfType<PCManager>();
-        if (kodmanager != null)
+        PCManager pcManager = FindObjectOfType<PCManager>();
+        if (pcManager != null)
         {
-            kodmanager.enteredPostava10();
+            pcManager.enteredPostava10();
         }
 
         _addedMoney = GameObject.Find("PridaneMoney").GetComponent<Text>();

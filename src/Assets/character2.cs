@@ -19,10 +19,10 @@ public class character2 : MonoBehaviour
     {
         StartCoroutine(StartWait());
 
-        PCManager kodmanager = FindObjectOfType<PCManager>();
-        if (kodmanager != null)
+        PCManager pcManager = FindObjectOfType<PCManager>();
+        if (pcManager != null)
         {
-            kodmanager.enteredPostava2();
+            pcManager.enteredPostava2();
         }
 
         _addedMoney = GameObject.Find("PridaneMoney").GetComponent<Text>();

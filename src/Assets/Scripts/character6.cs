@@ -17,10 +17,10 @@ public class character6 : MonoBehaviour
     void Start()
     {
         StartCoroutine(StartWait());
-        PCManager computer = FindObjectOfType<PCManager>();
-        if (computer != null)
+        PCManager pcManager = FindObjectOfType<PCManager>();
+        if (pcManager != null)
         {
-            computer.enteredPostava6();
+            pcManager.enteredPostava6();
         }
 
         _addedMoney = GameObject.Find("PridaneMoney").GetComponent<Text>();

@@ -18,10 +18,10 @@ public class character7 : MonoBehaviour
     void Start()
     {
         StartCoroutine(StartWait());
-        PCManager computer = FindObjectOfType<PCManager>();
-        if (computer != null)
+        PCManager pcManager = FindObjectOfType<PCManager>();
+        if (pcManager != null)
         {
-            computer.enteredPostava7();
+            pcManager.enteredPostava7();
         }
 
         _addedMoney = GameObject.Find("PridaneMoney").GetComponent<Text>();

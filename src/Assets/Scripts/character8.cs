@@ -18,10 +18,10 @@ public class character8 : MonoBehaviour
     void Start()
     {
         StartCoroutine(StartWait());
-        PCManager computer = FindObjectOfType<PCManager>();
-        if (computer != null)
+        PCManager pcManager = FindObjectOfType<PCManager>();
+        if (pcManager != null)
         {
-            computer.enteredPostava8();
+            pcManager.enteredPostava8();
         }
 
         _addedMoney = GameObject.Find("PridaneMoney").GetComponent<Text>();
