@@ -56,8 +56,7 @@ public class Spawning : MonoBehaviour
 
                 ran4 = Random.Range(0, SpawnPrefabW4.Count);
 
-            int spawnSpose = Random.Range(1, 1);
-            Vector3 spawnPoint = new Vector3(spawnSpose, transform.position.y);
+            Vector3 spawnPoint = new Vector3(Random.Range(1, 1), transform.position.y);
             if (Stats.week == 0)
             {
                 if (Stats.day == 1)
